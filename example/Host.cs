@@ -56,6 +56,7 @@ public static class Host
     public static void Frame(string line)
     {
         Input.keyDown = line == "space" ? KeyCode.Space : KeyCode.None;
+        var words = line.Split(' ');
         var button = scene == "Game"
             ? line switch { "pause" => "Pause", "resume" => "Resume", "restart" => "Restart", "menu" => "QuitGame", _ => null }
             : line switch { "play" => "PlayGame", "quit" => "QuitGame", _ => null };
@@ -63,11 +64,11 @@ public static class Host
         {
             GameObject.live.ForEach(o => o.SendMessage(button));
         }
-        else if (line.Split(' ') is ["offscreen", var tag])
+        else if (words is ["offscreen", var tag])
         {
             Find(tag)?.SendMessage("OnBecameInvisible");
         }
-        else if (line.Split(' ') is [var tagA, var tagB] && Find(tagA) is GameObject a && Find(tagB) is GameObject b)
+        else if (words is [var tagA, var tagB] && Find(tagA) is GameObject a && Find(tagB) is GameObject b)
         {
             foreach (var (x, y) in new[] { (a, b), (b, a) })
             {
