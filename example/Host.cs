@@ -62,18 +62,18 @@ public static class Host
             : line switch { "play" => "PlayGame", "quit" => "QuitGame", _ => null };
         if (button != null)
         {
-            GameObject.live.ForEach(o => o.SendMessage(button));
+            GameObject.live.ForEach(o => Send(o, button));
         }
         else if (words is ["offscreen", var tag])
         {
-            Find(tag)?.SendMessage("OnBecameInvisible");
+            Send(Find(tag), "OnBecameInvisible");
         }
         else if (words is [var tagA, var tagB] && Find(tagA) is GameObject a && Find(tagB) is GameObject b)
         {
             foreach (var (x, y) in new[] { (a, b), (b, a) })
             {
-                x.SendMessage("OnTriggerEnter2D", new Collider2D { gameObject = y });
-                x.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = y });
+                Send(x, "OnTriggerEnter2D", new Collider2D { gameObject = y });
+                Send(x, "OnCollisionEnter2D", new Collision2D { gameObject = y });
             }
         }
         if (SceneManager.asked != null)
@@ -84,9 +84,9 @@ public static class Host
         {
             if (Time.timeScale > 0)
             {
-                o.SendMessage("FixedUpdate");
+                Send(o, "FixedUpdate");
             }
-            o.SendMessage("Update");
+            Send(o, "Update");
         }
         Time.time += 0.5f * Time.timeScale;
         Console.WriteLine(scene);
@@ -104,6 +104,8 @@ public static class Host
     }
 
     public static GameObject Find(string tag) => GameObject.live.Find(o => !o.destroyed && o.tag == tag);
+
+    static void Send(GameObject o, string methodName, object value = null) => o?.components.OfType<MonoBehaviour>().ToList().ForEach(s => s.SendMessage(methodName, value));
 
     static GameObject New(string tag = "Untagged", bool active = true)
     {

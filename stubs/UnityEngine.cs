@@ -46,15 +46,6 @@ namespace UnityEngine
             components.Add(c);
             return c;
         }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (var c in components)
-            {
-                var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                m?.Invoke(c, value == null ? null : new[] { value });
-            }
-        }
     }
 
     public class Component : Object
@@ -65,7 +56,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        public void Invoke(string methodName, float time) => gameObject.SendMessage(methodName);
+        public void Invoke(string methodName, float time) => SendMessage(methodName);
+
+        public void SendMessage(string methodName, object value = null) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, value == null ? null : new[] { value });
     }
 
     public class Transform
