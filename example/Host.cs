@@ -94,11 +94,11 @@ public static class Host
         {
             var p = Player;
             var hearts = p.hearts.Select(h => !h.enabled ? "hidden" : h.sprite == p.FullHeart ? "full" : "empty");
-            Console.WriteLine($"time {Time.time} health {p.health} hearts {string.Join(" ", hearts)} score {p.scoreText.text} {p.scoreText2.text} velocity {V(p.gameObject)}");
+            Console.WriteLine($"time {Time.time} health {p.health} hearts {string.Join(" ", hearts)} score {p.scoreText.text} {p.scoreText2.text} velocity {Velocity(p.gameObject)}");
             Console.WriteLine($"death menu {p.DeathMenu.activeSelf} pause menu {Menu.PauseMenu.activeSelf} hearts UI {p.heartsUI.activeSelf}");
             foreach (var o in GameObject.live.Where(o => !o.destroyed && o.tag is "side" or "treat"))
             {
-                Console.WriteLine($"  {o.tag} at ({o.transform.position.x:0.##}, {o.transform.position.y:0.##}) velocity {V(o)}");
+                Console.WriteLine($"  {o.tag} at ({o.transform.position.x:0.##}, {o.transform.position.y:0.##}) velocity {Velocity(o)}");
             }
         }
     }
@@ -114,5 +114,5 @@ public static class Host
         return o;
     }
 
-    static string V(GameObject o) => o.components.OfType<Rigidbody2D>().Select(r => $"({r.velocity.x}, {r.velocity.y})").First();
+    static string Velocity(GameObject o) => o.components.OfType<Rigidbody2D>().Select(r => $"({r.velocity.x}, {r.velocity.y})").First();
 }
